@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class Tornado : MonoBehaviour {
+
+    /// <summary>
+    /// Any value other than "yes" turns the effect off.
+    /// </summary>
+    public void SetOpen (string b) {
+        if (GetComponent<ParticleSystem> () != null) {
+            if (b == "yes") {
+                GetComponent<ParticleSystem> ().Play (true);
+            } else {
+                GetComponent<ParticleSystem> ().Stop (true);
+                // Clear removes live particles so the tornado vanishes at once.
+                GetComponent<ParticleSystem> ().Clear (true);
+            }
+        }
+    }
+}
