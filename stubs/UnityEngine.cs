@@ -81,6 +81,7 @@ public class Transform : Component {
 
     public int childCount => children.Count;
 
+    // Only the tests call it, to reach a spawned ripple.
     public Transform GetChild(int index) => children[index];
 }
 
