@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 public class Home : MonoBehaviour {
@@ -62,7 +63,7 @@ public class Home : MonoBehaviour {
     /// camera to the 0 (far) viewpoint.
     /// </summary>
     public void SetCamOffset(string offset) {
-        float.TryParse(offset,out camOffsetFactor);
+        float.TryParse(offset,NumberStyles.Float,CultureInfo.InvariantCulture,out camOffsetFactor);
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -44,6 +45,7 @@ public class JobTests {
 
     [Fact]
     public void SwipeStepsOneViewpointAtATime() {
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         foreach ((string swipe, float depth) in new[] { ("UP", 120f), ("RIGHT", 95f), ("RIGHT", 95f), ("LEFT", 120f), ("LEFT", 145f), ("RIGHT", 120f) }) {
             Assert.Equal(depth, Glide("SetSimulateCamOffset", swipe), 1);
         }
