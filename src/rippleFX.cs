@@ -16,7 +16,7 @@ public class rippleFX : MonoBehaviour
         // Spawns one ripple every fifth frame, so the spawn rate follows the frame rate.
         if(ti >=5){
             ti = 0;
-            GameObject obje = Instantiate(rippleObj) as GameObject ;
+            GameObject obje = Instantiate(rippleObj);
             obje.transform.parent = this.gameObject.transform;
             obje.GetComponent<Animation>().Play();
             // Integer arguments give whole-unit offsets.

@@ -9,15 +9,15 @@ namespace UnityEngine;
 public class Object {
     public string name;
 
-    public static Object Instantiate(Object original) {
-        GameObject source = (GameObject)original;
+    public static T Instantiate<T>(T original) where T : Object {
+        GameObject source = original as GameObject;
         GameObject copy = new GameObject(source.name);
         foreach (Component component in source.components) {
             Component clone = (Component)component.MemberwiseClone();
             clone.gameObject = copy;
             copy.components.Add(clone);
         }
-        return copy;
+        return copy as T;
     }
 }
 
