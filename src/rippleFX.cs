@@ -3,7 +3,7 @@ using UnityEngine;
 public class rippleFX : MonoBehaviour
 {
     public GameObject rippleObj;
-    int ti = 0;
+    int frameCount = 0;
     // Start is called before the first frame update
     void Start()
     {
@@ -12,15 +12,15 @@ public class rippleFX : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        ti++;
+        frameCount++;
         // Spawns one ripple every fifth frame, so the spawn rate follows the frame rate.
-        if(ti >=5){
-            ti = 0;
-            GameObject obje = Instantiate(rippleObj);
-            obje.transform.parent = this.gameObject.transform;
-            obje.GetComponent<Animation>().Play();
+        if(frameCount >=5){
+            frameCount = 0;
+            GameObject ripple = Instantiate(rippleObj);
+            ripple.transform.parent = this.gameObject.transform;
+            ripple.GetComponent<Animation>().Play();
             // Integer arguments give whole-unit offsets.
-            obje.transform.position = transform.position + new Vector3(Random.Range(10, -10), 0, Random.Range(10, -10));
+            ripple.transform.position = transform.position + new Vector3(Random.Range(10, -10), 0, Random.Range(10, -10));
         }
        
     }
