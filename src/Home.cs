@@ -51,11 +51,11 @@ public class Home : MonoBehaviour {
             // Moves a camSpeed fraction of the remaining distance each frame, so the glide slows
             // as it nears the target and depends on frame rate.
             transform.position = Vector3.Lerp(transform.position,newPosition,camSpeed);
-            float xQuaternion = -15;
-            float yQuaternion = transform.rotation.y+ (camOffsetFactor - 0.5f) * 80;
-            float zQuaternion = transform.rotation.z;
-            Quaternion tempQuaternion = Quaternion.Euler(xQuaternion, yQuaternion, zQuaternion);
-            transform.rotation = Quaternion.Lerp(transform.rotation, tempQuaternion, camSpeed);
+            float xAngle = -15;
+            float yAngle = transform.rotation.y+ (camOffsetFactor - 0.5f) * 80;
+            float zAngle = transform.rotation.z;
+            Quaternion targetRotation = Quaternion.Euler(xAngle, yAngle, zAngle);
+            transform.rotation = Quaternion.Lerp(transform.rotation, targetRotation, camSpeed);
     }
 
     /// <summary>
